@@ -435,5 +435,6 @@ public class SelectCarScreenManager : MonoBehaviour {
 			carArray[i].SetActive(false);
 		}
 		carArray[carNumber].SetActive(true);
+		selectedCar = carNumber;
 	}
 }
