@@ -86,12 +86,14 @@ public class JobTests : PlayerTest {
 		Global.tiltOnFlag = false ;
 		Level() ;
 		Assert.True(Shows("steerLeftButton", "steerRightButton")) ;
+		GlobalProbe probe = GameObject.Find("globalGameObject").AddComponent<GlobalProbe>() ;
 		Play("send GameManager OnGasUpClick", "send GameManager OnSteerLeftClick") ;
 		Assert.True(Global.gasupbuttonPressed && Global.steerLeftPressed) ;
 		Play("send GameManager OnGasUpRelease", "send GameManager OnSteerLeftRelease", "send GameManager OnGasDownClick", "send GameManager OnSteerRightClick") ;
 		Assert.True(!Global.gasupbuttonPressed && !Global.steerLeftPressed && Global.gasdownbuttonPressed && Global.steerRightPressed) ;
 		Play("send GameManager OnGasDownRelease", "send GameManager OnSteerRightRelease") ;
 		Assert.False(Global.gasdownbuttonPressed || Global.steerRightPressed) ;
+		Assert.Equal("gas True, gas False, ", probe.got) ;
 		GameObject car = GameObject.FindWithTag("MyCar") ;
 		car.rigidbody.velocity = new Vector3(3, 4, 5) ;
 		Play("send GameManager OnResetButtonClick") ;
@@ -99,6 +101,14 @@ public class JobTests : PlayerTest {
 		Global.tiltOnFlag = true ;
 		Play("load Forest") ;
 		Assert.False(Shows("steerLeftButton") || Shows("steerRightButton")) ;
+	}
+
+	// Stands in for the car's controls on the global object, which the project doesn't hold.
+	class GlobalProbe : MonoBehaviour {
+		public string got ;
+		void setGasUpFlag (bool on) {
+			got += "gas " + on + ", " ;
+		}
 	}
 
 	[Fact]
