@@ -13,7 +13,7 @@ public class UICheckbox : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float sliderValue = 1f;
+	public float sliderValue;
 }
 
 public class UISprite : MonoBehaviour

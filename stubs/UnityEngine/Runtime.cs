@@ -52,9 +52,8 @@ namespace UnityEngine {
 		internal static bool quit ;
 		public static string loadedLevelName ;
 
-		public static RuntimePlatform platform {
-			get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer ; }
-		}
+		// This machine's: the player runs on Linux, not Android.
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer ;
 
 		public static void LoadLevel (string name) {
 			if (Array.IndexOf(levels, name) < 0)

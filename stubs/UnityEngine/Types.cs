@@ -62,7 +62,7 @@ namespace UnityEngine {
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	public enum RuntimePlatform { WindowsPlayer, OSXPlayer, LinuxPlayer, Android }
+	public enum RuntimePlatform { LinuxPlayer, Android }
 
 	public class AddComponentMenu : Attribute {
 		public AddComponentMenu (string menuName) {
