@@ -7,7 +7,8 @@ using UnityEngine ;
 
 public static partial class Player {
 	public const float step = 0.1f ;
-	const string usage = "commands: send <object> <message> [arg] | wait <seconds> | tap | trigger|collide|leave <object> <tag> | move <tag> <x> <y> <z> | load <scene> | quit" ;
+	static bool hold ;
+	const string usage = "commands: send <object> <message> [arg] | wait <seconds> | tap | hold | release | trigger|collide|leave <object> <tag> | move <tag> <x> <y> <z> | load <scene> | quit" ;
 
 	static void Main () {
 		Console.WriteLine(Start()) ;
@@ -39,6 +40,10 @@ public static partial class Player {
 				break ;
 			case "tap":
 				Input.mouse = true ;
+				break ;
+			case "hold":
+			case "release":
+				Input.mouse = hold = w[0] == "hold" ;
 				break ;
 			case "trigger":
 				Active(w[1]).SendMessage("OnTriggerEnter", GameObject.FindWithTag(w[2]).collider) ;
@@ -85,7 +90,7 @@ public static partial class Player {
 			foreach (Component c in live)
 				if (!c.destroyed && c.gameObject.activeInHierarchy)
 					c.Call("Update", null) ;
-			Input.mouse = false ;
+			Input.held = Input.mouse = hold ;
 		} while (Load()) ;
 	}
 

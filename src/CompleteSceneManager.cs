@@ -26,8 +26,8 @@ public class CompleteSceneManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Any touch or left click returns to scene 0.
-		if(Input.GetMouseButton(0)) {
+		// A new touch or left click returns to scene 0.
+		if(Input.GetMouseButtonDown(0)) {
 			Application.LoadLevel(0) ;
 		}
 	}

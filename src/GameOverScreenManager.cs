@@ -17,7 +17,7 @@ public class GameOverScreenManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetMouseButton(0)) {
+		if(Input.GetMouseButtonDown(0)) {
 			Application.LoadLevel(0) ;
 		}
 		// AdmobController.flag is static, so the interstitial shows at most once per app session.

@@ -3,12 +3,11 @@ using UnityEngine;
 public class OptionScreenManager : MonoBehaviour {
 
 	/// <summary>
-	/// These flags start at their defaults rather than the current Global values, so OK without
-	/// touching a control resets the settings.
+	/// These flags start at the current Global values, so OK keeps what is left untouched.
 	/// </summary>
-	private bool soundOnFlag = true ;
-	private bool carTiltFlag = true ;
-	private float soundVolume = 1.0f ;
+	private bool soundOnFlag = Global.soundOnFlag ;
+	private bool carTiltFlag = Global.tiltOnFlag ;
+	private float soundVolume = Global.soundVolume ;
 
 	// Use this for initialization
 	void Start () {

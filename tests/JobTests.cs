@@ -199,8 +199,9 @@ public class JobTests : PlayerTest {
 		Level() ;
 		Play("trigger Ring MyCarFront", "load GameOver") ;
 		Assert.Equal((0, 0), (Global.currentScore, Global.currentPassedRing)) ;
-		Play("load Forest", "load GameOver") ;
+		Play("load Forest", "hold", "load GameOver", "wait 1", "release") ;
 		Assert.Single(Regex.Matches(log.ToString(), "display interstitial")) ;
+		Assert.Equal("GameOver", Application.loadedLevelName) ;
 		Play("tap") ;
 		Assert.Equal("LogoScreen", Application.loadedLevelName) ;
 	}
@@ -210,10 +211,10 @@ public class JobTests : PlayerTest {
 		Global.currentScore = 1234 ;
 		Global.currentBestJumpingTime = 3.4567f ;
 		Global.currentBestJumingMetre = 31 ;
-		Play("load CompleteScene") ;
+		Play("hold", "load CompleteScene") ;
 		Assert.True(Shows("textScore: Score: 1234", "textAirTime: Best AirTime: 3.45sec", "textJumpingMetre: Best Jumping Metre:31m")) ;
 		Assert.Equal((0, 0f, 0), (Global.currentScore, Global.currentBestJumpingTime, Global.currentBestJumingMetre)) ;
-		Play("wait 1") ;
+		Play("wait 1", "release") ;
 		Assert.Equal("CompleteScene", Application.loadedLevelName) ;
 		Play("tap") ;
 		Assert.Equal("LogoScreen", Application.loadedLevelName) ;
@@ -225,8 +226,8 @@ public class JobTests : PlayerTest {
 		Assert.Equal(("LogoScreen", false, false, 0.3f), (Application.loadedLevelName, Global.soundOnFlag, Global.tiltOnFlag, Global.soundVolume)) ;
 		Play("send LogoScreenManager OnOptionClick", "send OptionScreenManager OnSoundOnActivate true", "send OptionScreenManager OnCancelButtonClick") ;
 		Assert.Equal(("LogoScreen", false, false, 0.3f), (Application.loadedLevelName, Global.soundOnFlag, Global.tiltOnFlag, Global.soundVolume)) ;
-		Play("send LogoScreenManager OnOptionClick", "send OptionScreenManager OnSoundOffActivate false", "send OptionScreenManager OnOkButtonClick") ;
-		Assert.Equal((true, true, 1f), (Global.soundOnFlag, Global.tiltOnFlag, Global.soundVolume)) ;
+		Play("send LogoScreenManager OnOptionClick", "send OptionScreenManager OnSoundOnActivate false", "send OptionScreenManager OnOkButtonClick") ;
+		Assert.Equal((false, false, 0.3f), (Global.soundOnFlag, Global.tiltOnFlag, Global.soundVolume)) ;
 	}
 
 	[Fact]

@@ -14,10 +14,15 @@ namespace UnityEngine {
 	}
 
 	public static class Input {
-		internal static bool mouse ;
+		// held: down since the frame before.
+		internal static bool mouse, held ;
 
 		public static bool GetMouseButton (int button) {
 			return button == 0 && mouse ;
+		}
+
+		public static bool GetMouseButtonDown (int button) {
+			return GetMouseButton(button) && !held ;
 		}
 	}
 
