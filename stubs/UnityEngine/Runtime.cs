@@ -17,12 +17,8 @@ namespace UnityEngine {
 		// held: down since the frame before.
 		internal static bool mouse, held ;
 
-		public static bool GetMouseButton (int button) {
-			return button == 0 && mouse ;
-		}
-
 		public static bool GetMouseButtonDown (int button) {
-			return GetMouseButton(button) && !held ;
+			return button == 0 && mouse && !held ;
 		}
 	}
 
