@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AdmobController : MonoBehaviour {
-	public static bool flag = true ;
+	public static bool showInterstitialFlag = true ;
 		// Use this for initialization
 		void Start () {
 				// Replace the placeholder ids with real AdMob ids; the interstitial requested here

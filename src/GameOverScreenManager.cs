@@ -20,10 +20,10 @@ public class GameOverScreenManager : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)) {
 			Application.LoadLevel(0) ;
 		}
-		// AdmobController.flag is static, so the interstitial shows at most once per app session.
-		if (AdMobAndroid.isInterstitalReady () && AdmobController.flag) {
+		// AdmobController.showInterstitialFlag is static, so the interstitial shows at most once per app session.
+		if (AdMobAndroid.isInterstitalReady () && AdmobController.showInterstitialFlag) {
 			AdMobAndroid.displayInterstital ();
-			AdmobController.flag = false ;
+			AdmobController.showInterstitialFlag = false ;
 		}	
 	}
 }
