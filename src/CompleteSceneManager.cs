@@ -13,14 +13,14 @@ public class CompleteSceneManager : MonoBehaviour {
 		textScore.guiText.text = "Score: " + Global.currentScore.ToString() ;
 		// Truncates to two decimals, so 3.4567 seconds shows as 3.45.
 		textAirTime.guiText.text = "Best AirTime: " + ((int)(Global.currentBestJumpingTime*100)/100f).ToString() + "sec";
-		textJumpingMetre.guiText.text = "Best Jumping Metre:" + Global.currentBestJumingMetre.ToString() + "m" ;
+		textJumpingMetre.guiText.text = "Best Jumping Metre:" + Global.currentBestJumpingMetre.ToString() + "m" ;
 		Global.prevJumpingPosition.x = 0 ;
 		Global.prevJumpingPosition.y = 0 ;
 		Global.prevJumpingPosition.z = 0 ;
 		Global.currentCollectedStar = 0 ;
 		Global.currentScore = 0 ;
 		Global.currentPassedRing = 0 ;
-		Global.currentBestJumingMetre = 0 ;
+		Global.currentBestJumpingMetre = 0 ;
 		Global.currentBestJumpingTime = 0 ;
 	}
 	

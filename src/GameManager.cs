@@ -277,7 +277,7 @@ public class GameManager : MonoBehaviour {
 		Global.currentCollectedStar = 0 ;
 		Global.currentScore = 0 ;
 		Global.currentPassedRing = 0 ;
-		Global.currentBestJumingMetre = 0 ;
+		Global.currentBestJumpingMetre = 0 ;
 		Global.currentBestJumpingTime = 0 ;
 		Time.timeScale = 1 ;
 		Application.LoadLevel(0) ;
@@ -298,7 +298,7 @@ public class GameManager : MonoBehaviour {
 		Global.currentCollectedStar = 0 ;
 		Global.currentScore = 0 ;
 		Global.currentPassedRing = 0 ;
-		Global.currentBestJumingMetre = 0 ;
+		Global.currentBestJumpingMetre = 0 ;
 		Global.currentBestJumpingTime = 0 ;
 		Time.timeScale = 1 ;
 		Global.loadingLevelName = Application.loadedLevelName  ;

@@ -11,7 +11,7 @@ public class GameOverScreenManager : MonoBehaviour {
 		Global.currentCollectedStar = 0 ;
 		Global.currentScore = 0 ;
 		Global.currentPassedRing = 0 ;
-		Global.currentBestJumingMetre = 0 ;
+		Global.currentBestJumpingMetre = 0 ;
 		Global.currentBestJumpingTime = 0 ;
 	}
 	

@@ -20,11 +20,11 @@ public class Global : MonoBehaviour {
 	public static bool steerLeftPressed ;
 	public static bool steerRightPressed ;
 
-	public static bool firtTimeFlag = true ;
+	public static bool firstTimeFlag = true ;
 
 	public static bool isJumping ;
 	public static float currentBestJumpingTime ;
-	public static int currentBestJumingMetre ;
+	public static int currentBestJumpingMetre ;
 	public static Vector3 prevJumpingPosition ;
 
 	/// <summary>

@@ -27,8 +27,8 @@ public class MyJumpingController : MonoBehaviour {
 				// The distance is the largest single axis difference, not the straight line; 30
 				// metres adds 150 points.
 				float max = Mathf.Max(Mathf.Abs(curPos.x-prevPos.x), Mathf.Abs(curPos.y-prevPos.y), Mathf.Abs(curPos.z-prevPos.z)) ;
-				if(max > 20 && max > Global.currentBestJumingMetre) {
-					Global.currentBestJumingMetre = (int)max ;
+				if(max > 20 && max > Global.currentBestJumpingMetre) {
+					Global.currentBestJumpingMetre = (int)max ;
 					jumpingMetreText.SetActive(true) ;
 					jumpingMetreText.guiText.text = "Best Jumping Metre " + (int)max  ;
 					Global.currentScore += (int)(max*5);

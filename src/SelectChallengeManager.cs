@@ -69,9 +69,9 @@ public class SelectChallengeManager : MonoBehaviour {
 		
 		// Keys are the environment name plus challenge plus "Complete", e.g. "Forest" + "Ring10"
 		// gives "ForestRing10Complete".
-		string selectedEnvirornment = Global.loadingLevelName;
+		string selectedEnvironment = Global.loadingLevelName;
 		
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Ring10Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Ring10Complete", 0) == 1){
 			Check1_1.SetActive(true);
 			Lock1_1.SetActive(false);
 			// GameObject.Find returns only active objects, so these buttons must be active in the
@@ -82,14 +82,14 @@ public class SelectChallengeManager : MonoBehaviour {
 			currentEnabledCount++;
 			currentEnabledArray[currentEnabledCount - 1] = "Ring20";
 		}
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Ring20Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Ring20Complete", 0) == 1){
 			Check1_2.SetActive(true);
 			Lock1_2.SetActive(false);
 			GameObject.Find("Button_Ring30").collider.enabled = true;
 			currentEnabledCount++;
 			currentEnabledArray[currentEnabledCount - 1] = "Ring30";
 		}
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Ring30Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Ring30Complete", 0) == 1){
 			Check1_3.SetActive(true);
 			UISprite tempTropheySprite = Trophy1.GetComponent<UISprite>();
 			Color tempColor = new Color(255f, 255f, 255f);
@@ -99,21 +99,21 @@ public class SelectChallengeManager : MonoBehaviour {
 		
 		
 		
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Star10Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Star10Complete", 0) == 1){
 			Check2_1.SetActive(true);
 			Lock2_1.SetActive(false);
 			GameObject.Find("Button_Star20").collider.enabled = true;
 			currentEnabledCount++;
 			currentEnabledArray[currentEnabledCount - 1] = "Star20";
 		}
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Star20Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Star20Complete", 0) == 1){
 			Check2_2.SetActive(true);
 			Lock2_2.SetActive(false);
 			GameObject.Find("Button_Star30").collider.enabled = true;
 			currentEnabledCount++;
 			currentEnabledArray[currentEnabledCount - 1] = "Star30";
 		}
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Star30Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Star30Complete", 0) == 1){
 			Check2_3.SetActive(true);
 			UISprite tempTropheySprite = Trophy2.GetComponent<UISprite>();
 			Color tempColor = new Color(255f, 255f, 255f);
@@ -123,21 +123,21 @@ public class SelectChallengeManager : MonoBehaviour {
 		
 		
 		
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Score2000Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Score2000Complete", 0) == 1){
 			Check3_1.SetActive(true);
 			Lock3_1.SetActive(false);
 			GameObject.Find("Button_Score3000").collider.enabled = true;
 			currentEnabledCount++;
 			currentEnabledArray[currentEnabledCount - 1] = "Score3000";
 		}
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Score3000Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Score3000Complete", 0) == 1){
 			Check3_2.SetActive(true);
 			Lock3_2.SetActive(false);
 			GameObject.Find("Button_Score5000").collider.enabled = true;
 			currentEnabledCount++;
 			currentEnabledArray[currentEnabledCount - 1] = "Score5000";
 		}
-		if(PlayerPrefs.GetInt(selectedEnvirornment + "Score5000Complete", 0) == 1){
+		if(PlayerPrefs.GetInt(selectedEnvironment + "Score5000Complete", 0) == 1){
 			Check3_3.SetActive(true);
 			UISprite tempTropheySprite = Trophy3.GetComponent<UISprite>();
 			Color tempColor = new Color(255f, 255f, 255f);

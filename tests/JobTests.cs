@@ -171,7 +171,7 @@ public class JobTests : PlayerTest {
 		Assert.True(Global.isJumping && Global.prevJumpingPosition.z == 10) ;
 		Play("move MyCar 10 2 40", "collide Ground MyCar") ;
 		Assert.True(Shows("jumpingMetreText: Best Jumping Metre 30", "levelScoreText: Current Score:150", "GroundDust(Clone)")) ;
-		Assert.Equal((false, 30, "OnGround"), (Global.isJumping, Global.currentBestJumingMetre, Global.currentState)) ;
+		Assert.Equal((false, 30, "OnGround"), (Global.isJumping, Global.currentBestJumpingMetre, Global.currentState)) ;
 	}
 
 	[Fact]
@@ -210,10 +210,10 @@ public class JobTests : PlayerTest {
 	public void Complete () {
 		Global.currentScore = 1234 ;
 		Global.currentBestJumpingTime = 3.4567f ;
-		Global.currentBestJumingMetre = 31 ;
+		Global.currentBestJumpingMetre = 31 ;
 		Play("hold", "load CompleteScene") ;
 		Assert.True(Shows("textScore: Score: 1234", "textAirTime: Best AirTime: 3.45sec", "textJumpingMetre: Best Jumping Metre:31m")) ;
-		Assert.Equal((0, 0f, 0), (Global.currentScore, Global.currentBestJumpingTime, Global.currentBestJumingMetre)) ;
+		Assert.Equal((0, 0f, 0), (Global.currentScore, Global.currentBestJumpingTime, Global.currentBestJumpingMetre)) ;
 		Play("wait 1", "release") ;
 		Assert.Equal("CompleteScene", Application.loadedLevelName) ;
 		Play("tap") ;

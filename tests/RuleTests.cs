@@ -88,11 +88,11 @@ public class RuleTests : PlayerTest {
 	public void JumpsCountOnlyOverTwentyMetresAndBeyondTheBest () {
 		Level() ;
 		Play("leave Ground MyCar", "move MyCar 10 22 10", "collide Ground MyCar") ;
-		Assert.Equal((0, 0), (Global.currentBestJumingMetre, Global.currentScore)) ;
+		Assert.Equal((0, 0), (Global.currentBestJumpingMetre, Global.currentScore)) ;
 		Play("leave Ground MyCar", "move MyCar -15 22 10", "collide Ground MyCar") ;
-		Assert.Equal((25, 125), (Global.currentBestJumingMetre, Global.currentScore)) ;
+		Assert.Equal((25, 125), (Global.currentBestJumpingMetre, Global.currentScore)) ;
 		Play("leave Ground MyCar", "move MyCar -15 22 -12", "collide Ground MyCar") ;
-		Assert.Equal((25, 125), (Global.currentBestJumingMetre, Global.currentScore)) ;
+		Assert.Equal((25, 125), (Global.currentBestJumpingMetre, Global.currentScore)) ;
 	}
 
 	[Fact]
