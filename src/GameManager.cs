@@ -246,7 +246,6 @@ public class GameManager : MonoBehaviour {
 	/// Splits seconds into a zero padded "mm:ss" string; 65 gives "01:05".
 	/// </summary>
 	private string ConvertIntToTime(int timeleft) {
-		string time ;
 		int minute = timeleft/60 ;
 		int second = timeleft - minute*60 ;
 		string minuteString = minute.ToString() ;
@@ -255,8 +254,7 @@ public class GameManager : MonoBehaviour {
 			minuteString = "0"+minute.ToString() ;
 		if(second < 10)
 			secondString = "0"+second.ToString() ;
-		time = minuteString+":"+secondString ;
-		return time ;
+		return minuteString+":"+secondString ;
 	}
 
 	void OnMenuButtonClick() {
@@ -359,8 +357,7 @@ public class GameManager : MonoBehaviour {
 
 	//reset button click
 	void OnResetButtonClick(){
-		GameObject mycar;
-		mycar = GameObject.FindWithTag ("MyCar");
+		GameObject mycar = GameObject.FindWithTag ("MyCar");
 		// Lifts the car 5 units and stops all motion so it can drop back upright.
 		mycar.transform.position = new Vector3 (mycar.transform.position.x,mycar.transform.position.y+5,mycar.transform.position.z);
 		mycar.rigidbody.velocity = Vector3.zero;

@@ -91,9 +91,7 @@ public class SelectChallengeManager : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt(selectedEnvironment + "Ring30Complete", 0) == 1){
 			Check1_3.SetActive(true);
-			UISprite tempTropheySprite = Trophy1.GetComponent<UISprite>();
-			Color tempColor = new Color(255f, 255f, 255f);
-			tempTropheySprite.color = tempColor;
+			Trophy1.GetComponent<UISprite>().color = new Color(255f, 255f, 255f);
 		}
 		
 		
@@ -115,9 +113,7 @@ public class SelectChallengeManager : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt(selectedEnvironment + "Star30Complete", 0) == 1){
 			Check2_3.SetActive(true);
-			UISprite tempTropheySprite = Trophy2.GetComponent<UISprite>();
-			Color tempColor = new Color(255f, 255f, 255f);
-			tempTropheySprite.color = tempColor;
+			Trophy2.GetComponent<UISprite>().color = new Color(255f, 255f, 255f);
 		}
 		
 		
@@ -139,9 +135,7 @@ public class SelectChallengeManager : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt(selectedEnvironment + "Score5000Complete", 0) == 1){
 			Check3_3.SetActive(true);
-			UISprite tempTropheySprite = Trophy3.GetComponent<UISprite>();
-			Color tempColor = new Color(255f, 255f, 255f);
-			tempTropheySprite.color = tempColor;
+			Trophy3.GetComponent<UISprite>().color = new Color(255f, 255f, 255f);
 		}
 		
 	}
@@ -165,10 +159,7 @@ public class SelectChallengeManager : MonoBehaviour {
 	/// 0..currentEnabledCount-1 can be picked.
 	/// </summary>
 	void OnRandomModeClick(){
-		int tempRandomNumber;
-		tempRandomNumber = Random.Range(0, currentEnabledCount);
-		
-		Global.currentChallengeName = currentEnabledArray[tempRandomNumber];
+		Global.currentChallengeName = currentEnabledArray[Random.Range(0, currentEnabledCount)];
 		
 		Application.LoadLevel("LoadingScene");
 	}
