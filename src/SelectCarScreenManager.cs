@@ -50,9 +50,8 @@ public class SelectCarScreenManager : MonoBehaviour {
 		
 		// Car1 is always marked unlocked, so at least one car can be driven.
 		PlayerPrefs.SetInt("Car1", 1);
-		// Hides the lock overlay of every unlocked car. The bound 22 is the last index of
-		// carNameArray.
-		for(int i=0;i<=22;i++){
+		// Hides the lock overlay of every unlocked car.
+		for(int i=0;i<carNameArray.Length;i++){
 			if(PlayerPrefs.GetInt(carNameArray[i], 0) == 1){
 				carLockArray[i].SetActive(false);
 			}

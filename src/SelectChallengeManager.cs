@@ -57,7 +57,7 @@ public class SelectChallengeManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		for(int i = 0; i < 18; i++){
+		for(int i = 0; i < challengeArray.Length; i++){
 			if(PlayerPrefs.GetInt(challengeArray[i], 0)==1){
 				currentCompleteCount++;
 			}
