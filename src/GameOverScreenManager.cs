@@ -20,7 +20,8 @@ public class GameOverScreenManager : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)) {
 			Application.LoadLevel(0) ;
 		}
-		// AdmobController.showInterstitialFlag is static, so the interstitial shows at most once per app session.
+		// AdmobController.showInterstitialFlag is static, so the interstitial shows at most once per
+		// app session.
 		if (AdMobAndroid.isInterstitalReady () && AdmobController.showInterstitialFlag) {
 			AdMobAndroid.displayInterstital ();
 			AdmobController.showInterstitialFlag = false ;
